@@ -1,0 +1,47 @@
+using System.Text;
+using Rivality.Shared.Crypto;
+
+namespace Assets.Script.Crypto
+{
+    /// <summary>
+    /// Lazily created singleton wrapping the shared RSA helper with the client key.
+    /// </summary>
+    public class CryptoHandler
+    {
+        private static CryptoHandler _instance;
+
+        public static CryptoHandler Instance
+        {
+            get
+            {
+                if (_instance == null)
+                {
+                    _instance = new CryptoHandler();
+                }
+                
+                return _instance;
+            }
+        }
+
+        public string EncryptMessage(string message)
+        {
+            var enc = new UnicodeEncoding();
+            // UnicodeEncoding gives UTF-16 little-endian bytes, so the receiving side must decode
+            // with the same encoding.
+            byte[] cliText = enc.GetBytes(message);
+            return RsaHelper.ClientEncrypt(cliText, RsaHelper.ClientRsa);
+        }
+
+        public string DecryptMessage(string message)
+        {
+            var clientText = RsaHelper.ClientDecrypt(message, RsaHelper.ClientRsa);
+            return clientText;
+        }
+
+        public byte[] SignMessage(string message)
+        {
+            var clientSign = RsaHelper.MakeSignData(message, RsaHelper.ClientRsa);
+            return clientSign;
+        }
+    }
+}
