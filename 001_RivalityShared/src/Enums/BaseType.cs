@@ -1,0 +1,11 @@
+namespace Rivality.Shared.Enums
+{
+    public enum BaseType
+    {
+        FoodTile,
+        MetalTile,
+        OilTile,
+        GoldTile,
+        Meteorite
+    }
+}

@@ -1,0 +1,10 @@
+namespace Rivality.Shared.Enums
+{
+    public enum Currency
+    {
+        Food,
+        Metal,
+        Oil,
+        Gold
+    }
+}

@@ -1,0 +1,6 @@
+namespace Rivality.Shared.Enums
+{
+    public enum DiplomacyState
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Rivality.Shared.Enums
+{
+    public enum ExplorationGrade
+    {
+        Common,
+        Rare,
+        Epic
+    }
+}

@@ -1,0 +1,12 @@
+namespace Rivality.Shared.Enums
+{
+    public enum ExplorationType
+    {
+        KillZombies,
+        RecruitCivilian,
+        RescueCivilian,
+        ScavengeTown,
+        RobEnemy,
+        TreasureHunt
+    }
+}

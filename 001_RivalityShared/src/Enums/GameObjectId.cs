@@ -1,0 +1,7 @@
+namespace Rivality.Shared.Enums
+{
+    public enum GameObjectId
+    {
+        Soldier
+    }
+}

@@ -1,0 +1,8 @@
+namespace Rivality.Shared.Enums
+{
+    public enum RequestMethod
+    {
+        Get,
+        Post
+    }
+}

@@ -1,0 +1,6 @@
+namespace Rivality.Shared.Handlers
+{
+    public interface IGameBalanceHandler
+    {
+    }
+}

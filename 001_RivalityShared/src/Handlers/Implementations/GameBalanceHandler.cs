@@ -1,0 +1,6 @@
+namespace Rivality.Shared.Handlers.Implementations
+{
+    public class GameBalanceHandler : IGameBalanceHandler
+    {
+    }
+}

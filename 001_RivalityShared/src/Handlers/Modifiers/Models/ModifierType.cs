@@ -1,0 +1,6 @@
+namespace Rivality.Shared.Handlers.Modifiers.Models
+{
+    public enum ModifierType
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Rivality.Shared.Handlers.Modifiers
+{
+    public class ModifierHandler : IModifierHandler
+    {
+    }
+}

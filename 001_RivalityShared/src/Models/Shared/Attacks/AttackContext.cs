@@ -1,0 +1,6 @@
+namespace Rivality.Shared.Models.Shared.Attacks
+{
+    public class AttackContext
+    {
+    }
+}

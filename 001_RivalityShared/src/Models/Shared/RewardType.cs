@@ -1,0 +1,8 @@
+namespace Rivality.Shared.Models.Shared
+{
+    public enum RewardType
+    {
+        CivilianReward,
+        CurrencyReward
+    }
+}

@@ -1,0 +1,10 @@
+using Rivality.Shared.Enums;
+
+namespace Rivality.Shared.Models.Shared
+{
+    public class SharedResource
+    {
+        public Currency Currency;
+        public int Amount;
+    }
+}
