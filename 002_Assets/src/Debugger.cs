@@ -75,8 +75,7 @@ public class Debugger : MonoBehaviour {
             using (StreamWriter outfile = new StreamWriter(Application.persistentDataPath + "/" + Debugger.LogFileName, true)) {
                 string text = DateTime.Now + " # ";
 
-                // Critical has no tag in the file and no case in the console switch below, so its
-                // text never reaches the console.
+                // Critical has no tag in the file.
                 switch (type) {
                     case Debugger.DebugLevel.Info:
                         text = text + "INF # ";
@@ -117,6 +116,7 @@ public class Debugger : MonoBehaviour {
                 Debug.LogWarning(message);
                 break;
             case Debugger.DebugLevel.Error:
+            case Debugger.DebugLevel.Critical:
                 Debug.LogError(message);
                 break;
         }

@@ -1,6 +1,6 @@
 using System.Security.Cryptography;
 
-namespace Assets.Script.Crypto
+namespace Rivality.Shared.Crypto
 {
     /// <summary>
     /// Holds RSA key parameters and their string forms; the strings start empty.

@@ -1,0 +1,6 @@
+/// <summary>
+/// Build-wide switches.
+/// </summary>
+public static class BuildSettings {
+    public static bool LoggingEnabled = true;
+}

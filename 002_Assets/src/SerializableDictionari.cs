@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// A dictionary that concrete subclasses make serializable for the inspector.
+/// </summary>
+[System.Serializable]
+public class SerializableDictionari<TKey, TValue> : Dictionary<TKey, TValue> {
+}
