@@ -50,7 +50,10 @@ public class StandaloneScriptTests
     [Fact]
     public void DebuggerIsSilentWhenLoggingIsOff()
     {
-        BuildSettings.LoggingEnabled = false;
+        var settings = new GameObject("Settings");
+        settings.SetActive(false);
+        Init.Instance = settings.AddComponent<Init>();
+        Init.Instance.LoggingEnabled = false;
         try
         {
             GameAnalytics.Events.Clear();
@@ -65,7 +68,7 @@ public class StandaloneScriptTests
         }
         finally
         {
-            BuildSettings.LoggingEnabled = true;
+            Init.Instance = null;
         }
     }
 

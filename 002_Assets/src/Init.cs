@@ -6,7 +6,6 @@ using Rivality.Shared.Enums;
 using Rivality.Shared.Handlers;
 using Rivality.Shared.Handlers.Implementations;
 using Rivality.Shared.Handlers.Modifiers;
-using Rivality.Shared.Models.Dto;
 using Rivality.Shared.Services;
 
 using BestHTTP;
@@ -28,7 +27,7 @@ public class Init : MonoBehaviour {
 
     public Camera mainCamera;
     public Camera uiCamera;
-    public AzureHost AzureHost = AzureHost.DEV_GB;
+    public AzureHost AzureHost = AzureHost.ServiceFabricDevelop;
     public string loginUnique = string.Empty;
     [HideInInspector]
     public Visibility BackgroundBig;
@@ -333,7 +332,7 @@ public class Init : MonoBehaviour {
 
     public void OpenAppStore() {
         if (Application.platform == RuntimePlatform.Android)
-            Application.OpenURL("market://details?id=com.elvinix.oilwars");
+            Application.OpenURL("market://details?id=" + Rivality.Shared.GameSettings.ClientPackageName);
 
         // Quits on every platform, even when no store page is opened.
         Application.Quit();

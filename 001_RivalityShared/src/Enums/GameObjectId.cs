@@ -2,6 +2,8 @@ namespace Rivality.Shared.Enums
 {
     public enum GameObjectId
     {
-        Soldier
+        Soldier,
+        Mansion,
+        Barracks
     }
 }

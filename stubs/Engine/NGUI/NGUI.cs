@@ -89,9 +89,9 @@ public class UITweener : MonoBehaviour
         _playing = true;
     }
 
-    public void AddOnFinished(EventDelegate del)
+    public void AddOnFinished(EventDelegate.Callback call)
     {
-        onFinished.Add(del);
+        onFinished.Add(new EventDelegate(call));
     }
 
     public void RemoveOnFinished(EventDelegate del)

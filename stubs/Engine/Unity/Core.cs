@@ -177,3 +177,29 @@ namespace UnityEngine
         }
     }
 }
+
+namespace UnityEngine
+{
+    /// <summary>
+    /// The device's facts.
+    /// </summary>
+    public static class SystemInfo
+    {
+        public static string deviceUniqueIdentifier = System.Environment.MachineName;
+        public static int systemMemorySize = (int) (System.GC.GetGCMemoryInfo().TotalAvailableMemoryBytes >> 20);
+    }
+
+    /// <summary>
+    /// The pointer: the host sets its position and whether it is down.
+    /// </summary>
+    public static class Input
+    {
+        public static Vector3 mousePosition;
+        public static bool mouseButtonDown;
+
+        public static bool GetMouseButton(int button)
+        {
+            return mouseButtonDown;
+        }
+    }
+}

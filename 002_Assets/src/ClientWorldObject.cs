@@ -1,0 +1,10 @@
+using Rivality.Shared.Enums;
+
+/// <summary>
+/// A building or unit; AvailableFrom is the server time it is done.
+/// </summary>
+public class ClientWorldObject {
+    public int Id;
+    public GameObjectId ObjectId;
+    public long AvailableFrom;
+}

@@ -1,0 +1,6 @@
+public enum GraphicsLayer {
+    Ui,
+    Game,
+    All,
+    LockAll
+}

@@ -1,0 +1,58 @@
+using System;
+using System.IO;
+using System.Threading;
+using Example;
+using Rivality.Shared.Enums;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+/// <summary>
+/// Test helper: the game server stand-in and the example's main scene, stepped until a condition
+/// holds.
+/// </summary>
+public sealed class Game : IDisposable
+{
+    public static readonly GameServer.GameServer Server = StartServer();
+
+    private static GameServer.GameServer StartServer()
+    {
+        var server = new GameServer.GameServer(Path.Combine(AppContext.BaseDirectory, "state.json"));
+        server.Start();
+        return server;
+    }
+
+    /// <summary>
+    /// Loads the main scene; without a server it points Init at a host where none listens.
+    /// </summary>
+    public Game(bool withServer = true, string apiVersion = null)
+    {
+        Server.State["ApiVersion"] = apiVersion;
+        Scenes.Register();
+        SceneManager.LoadScene("Main");
+        EngineHost.Step(0);
+        if (!withServer)
+            Init.Instance.AzureHost = AzureHost.ServiceFabricLocalHttps;
+    }
+    public static bool RunUntil(Func<bool> condition, float gameSeconds = 10f)
+    {
+        for (float t = 0; t < gameSeconds; t += 0.1f)
+        {
+            if (condition())
+                return true;
+            Thread.Sleep(20);
+            EngineHost.Step(0.1f);
+        }
+        return condition();
+    }
+
+    public void Started()
+    {
+        Assert.True(RunUntil(() => Init.IsGameStarted && GameObject.Find("/UI Root/Camera/Loading") == null, 30f));
+    }
+
+    public void Dispose()
+    {
+        Scene.Clear();
+    }
+}
