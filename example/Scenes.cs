@@ -1,4 +1,5 @@
 // The host's part: builds the scenes as the engine's scene files would hold them.
+using Assets.MarkUX.ViewModels;
 using Assets.Tutorial.Scripts;
 using Rivality.Shared.Enums;
 using UnityEngine;
@@ -39,6 +40,14 @@ namespace Example
             init.loginUnique = "dev-player";
             managers.AddComponent<Scrolling>();
             managers.AddComponent<TutorialManager>();
+            managers.AddComponent<InputManager>();
+
+            var views = Child(uiCamera.gameObject, "Views");
+            views.AddComponent<ViewManager>();
+            views.AddComponent<UiAnimationEvent>();
+            Child(views, "AchievementsView").AddComponent<AchievementsView>().gameObject.SetActive(false);
+            Child(views, "AttackConfirmationView").AddComponent<AttackConfirmationView>().gameObject.SetActive(false);
+            Child(views, "AttackReportView").AddComponent<AttackReportView>().gameObject.SetActive(false);
 
             var uiUser = managers.AddComponent<UiUser>();
             uiUser.LevelUpWindow = Child(uiCamera.gameObject, "LevelUp");

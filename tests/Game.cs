@@ -1,10 +1,12 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using Example;
 using Rivality.Shared.Enums;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using WelveRix.Network;
 using Xunit;
 
 /// <summary>
@@ -51,8 +53,13 @@ public sealed class Game : IDisposable
         Assert.True(RunUntil(() => Init.IsGameStarted && GameObject.Find("/UI Root/Camera/Loading") == null, 30f));
     }
 
+    /// <summary>
+    /// Lets the requests under way be answered before the scene goes.
+    /// </summary>
     public void Dispose()
     {
+        var sending = typeof(NetworkHandler).GetField("_sending", BindingFlags.NonPublic | BindingFlags.Instance);
+        RunUntil(() => !(bool) sending.GetValue(NetworkHandler.Instance), 30f);
         Scene.Clear();
     }
 }

@@ -1,7 +1,5 @@
 using System.Linq.Expressions;
-using Rivality.Shared.Models.General;
 using Rivality.Shared.Models.Shared;
-using Shared.Globals.Tutorial.Events;
 
 public class AttackReportView : CustomView
 {

@@ -1,9 +1,8 @@
 using System.Collections.Generic;
+using Assets.Script.Game.Entities;
 using Rivality.Shared.Enums;
 
-public class ClientPlayerBase {
-    public int Id;
-    public string Name;
+public class ClientPlayerBase : ClientBase {
     public List<ClientWorldObject> WorldObjects = new List<ClientWorldObject>();
 
     /// <summary>

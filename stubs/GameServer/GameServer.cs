@@ -109,12 +109,29 @@ namespace GameServer
                     return new JObject { { "ServerTime", Now } };
                 case "troops/movements":
                     return user["TroopMovements"] ?? new JArray();
+                case "achievements/statuses":
+                    return user["AchievementStatuses"] ?? new JArray();
+                case "achievements/collect":
+                    return Collect(user, data);
                 case "user/logout":
                     _sessions.Remove(session);
                     return new JObject();
                 default:
                     throw new KeyNotFoundException("Unknown endpoint " + sharedEvent.Endpoint);
             }
+        }
+
+        /// <summary>
+        /// Marks a completed level as claimed; any other level is refused.
+        /// </summary>
+        private JObject Collect(JObject user, JObject data)
+        {
+            var status = (user["AchievementStatuses"] ?? new JArray()).OfType<JObject>().FirstOrDefault(s =>
+                (int) s["AchievementId"] == (int) data["AchievementId"] && (int) s["Level"] == (int) data["Level"]);
+            if (status == null || (float) status["CompletionPercentage"] != 1 || (bool) status["IsRewardClaimed"])
+                throw new InvalidOperationException("Nothing to collect");
+            status["IsRewardClaimed"] = true;
+            return status;
         }
 
         /// <summary>

@@ -48,6 +48,12 @@ namespace UnityEngine
             this.z = z;
         }
 
+        public static float Distance(Vector3 a, Vector3 b)
+        {
+            var d = a - b;
+            return (float) System.Math.Sqrt(d.x * d.x + d.y * d.y + d.z * d.z);
+        }
+
         public static Vector3 operator +(Vector3 a, Vector3 b)
         {
             return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);

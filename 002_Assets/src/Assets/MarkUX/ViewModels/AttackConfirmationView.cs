@@ -2,10 +2,6 @@ namespace Assets.MarkUX.ViewModels
 {
     using Script.Game.Managers;
     using Rivality.Shared.Globals;
-    using Rivality.Shared.Models.Dto;
-    using Rivality.Shared.Models.General;
-    using Rivality.Shared.Models.General.FragmentedStorage;
-    using Rivality.Shared.Models.Enums;
     using Script.Game.Entities;
     using Rivality.Shared.Models.Shared;
 

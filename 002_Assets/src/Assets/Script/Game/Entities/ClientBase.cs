@@ -1,0 +1,8 @@
+namespace Assets.Script.Game.Entities
+{
+    public class ClientBase
+    {
+        public int Id;
+        public string Name;
+    }
+}
