@@ -25,10 +25,15 @@ public sealed class Game : IDisposable
     }
 
     /// <summary>
-    /// Loads the main scene; without a server it points Init at a host where none listens.
+    /// Loads the main scene, with the train-unit tutorial played unless asked for; without a server
+    /// it points Init at a host where none listens.
     /// </summary>
-    public Game(bool withServer = true, string apiVersion = null)
+    public Game(bool withServer = true, string apiVersion = null, bool tutorial = false)
     {
+        if (tutorial)
+            PlayerPrefs.DeleteAll();
+        else
+            PlayerPrefs.SetInt("TutorialPlayed_TrainUnits", 1);
         Server.State["ApiVersion"] = apiVersion;
         Scenes.Register();
         SceneManager.LoadScene("Main");
@@ -58,6 +63,7 @@ public sealed class Game : IDisposable
     /// </summary>
     public void Dispose()
     {
+        EngineHost.Step(0.1f);
         var sending = typeof(NetworkHandler).GetField("_sending", BindingFlags.NonPublic | BindingFlags.Instance);
         RunUntil(() => !(bool) sending.GetValue(NetworkHandler.Instance), 30f);
         Scene.Clear();

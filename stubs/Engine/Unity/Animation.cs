@@ -29,6 +29,18 @@ namespace UnityEngine
             new Dictionary<string, List<StateMachineBehaviour>>();
 
         private AnimatorStateInfo _current;
+        private readonly Dictionary<string, int> _integers = new Dictionary<string, int>();
+
+        public void SetInteger(string name, int value)
+        {
+            _integers[name] = value;
+        }
+
+        public int GetInteger(string name)
+        {
+            int value;
+            return _integers.TryGetValue(name, out value) ? value : 0;
+        }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {

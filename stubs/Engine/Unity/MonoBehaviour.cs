@@ -1,5 +1,6 @@
 // Stand-in for the game engine's MonoBehaviour: lifecycle messages, Invoke and coroutines.
 using System.Collections;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -43,11 +44,14 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Calls a message method by name if this behaviour has one, public or not.
+        /// Calls a message method by name and argument count if this behaviour has one, public or not.
         /// </summary>
         internal void SendMessage(string methodName, params object[] args)
         {
-            var method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            System.Reflection.MethodInfo method = null;
+            for (var type = GetType(); method == null && type != null; type = type.BaseType)
+                method = type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                    .FirstOrDefault(m => m.Name == methodName && m.GetParameters().Length == args.Length);
             if (method != null)
                 method.Invoke(this, method.GetParameters().Length == 0 ? null : args);
         }

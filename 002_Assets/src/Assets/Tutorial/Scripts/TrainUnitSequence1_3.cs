@@ -63,11 +63,9 @@ namespace  Assets.Tutorial.Scripts
             // renaming any of these objects breaks this step.
             var nguiButton = Init.Instance.UiObjectsRoot.FindChild("BaseView/ButtonObject/buttons/buildingTrain").gameObject;
 
-            // RunNguiButton makes the mirrored button also click the target itself, and the
-            // appended action below clicks it again.
+            // The appended action below clicks the target itself.
             var settings = new MirroredButtonSettings
             {
-                RunNguiButton = true,
                 SourceCamera = ActionSourceCamera.NguiCamera,
                 TargetRendererObject = nguiButton,
                 AppendedActions = new List<UnityEngine.Events.UnityAction>() { MirroredButtonClick }

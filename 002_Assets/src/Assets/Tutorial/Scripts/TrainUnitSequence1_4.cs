@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Rivality.Shared.Enums;
-using Rivality.Shared.Models.Dto;
 using Assets.Scripts;
 using Assets.Tutorial.Scripts;
 

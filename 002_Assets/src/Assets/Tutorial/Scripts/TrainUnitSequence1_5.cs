@@ -60,9 +60,8 @@ namespace  Assets.Tutorial.Scripts
 
         private void SetContinueCondition()
         {
-            // Switches the press collider off; the step then waits on something other than a press
-            // on it.
-            PressCollider.Instance.UsePressCollider(false);
+            // A press anywhere continues.
+            PressCollider.Instance.UsePressCollider(true);
         }
     }
 }

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Rivality.Shared.Enums;
-using Rivality.Shared.Models.Dto;
 using Assets.Scripts;
 using Assets.Tutorial.Scripts;
 
@@ -77,6 +76,7 @@ namespace  Assets.Tutorial.Scripts
 
             var settings = new MirroredButtonSettings
             {
+                RunNguiButton = true,
                 SourceCamera = ActionSourceCamera.NguiCamera,
                 TargetRendererObject = nguiButtonTrain,
                 AppendedActions = new List<UnityEngine.Events.UnityAction> { TutorialManager.Instance.PlaySequenceInvoke }

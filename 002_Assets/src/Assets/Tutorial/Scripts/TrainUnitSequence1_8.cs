@@ -63,7 +63,7 @@ namespace Assets.Tutorial.Scripts
 
         private void SetContinueCondition()
         {
-            PressCollider.Instance.UsePressCollider(false);
+            PressCollider.Instance.UsePressCollider(true);
         }
 
     }

@@ -1,7 +1,5 @@
 using UnityEngine;
-using Rivality.Shared.Balancing;
 using Rivality.Shared.Enums;
-using Rivality.Shared.Models.Config;
 using Assets.Scripts;
 using Assets.Tutorial.Scripts;
 

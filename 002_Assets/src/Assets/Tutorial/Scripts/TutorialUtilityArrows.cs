@@ -147,8 +147,7 @@ namespace  Assets.Tutorial.Scripts
             }
         }
         /// <summary>
-        /// ArrowList itself isn't cleared here, so removed arrows stay in it unless Remove takes
-        /// them out.
+        /// Removes every arrow and empties ArrowList.
         /// </summary>
         public static void ClearArrows()
         {
@@ -158,6 +157,8 @@ namespace  Assets.Tutorial.Scripts
 
                 arrow.Remove();
             }
+
+            ArrowList.Clear();
         }
     }
 }
