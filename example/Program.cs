@@ -28,6 +28,12 @@ namespace Example
             }
 
             Console.WriteLine("Game started: " + Init.IsGameStarted + ", state: " + GameStateManager.CurrentGameState);
+
+            EngineHost.SendApplicationMessage("OnApplicationFocus", false);
+            foreach (var notification in UTNotifications.Manager.Instance.Scheduled)
+                Console.WriteLine("Reminder " + notification.Id + " in " + notification.TriggerInSeconds + " s: " + notification.Title + " - " + notification.Text);
+            EngineHost.SendApplicationMessage("OnApplicationFocus", true);
+            Console.WriteLine("Reminders after regaining focus: " + UTNotifications.Manager.Instance.Scheduled.Count);
             EngineHost.SendApplicationMessage("OnApplicationQuit");
         }
     }

@@ -53,6 +53,7 @@ namespace Example
 
             managers.AddComponent<AudioHandler>();
             managers.AddComponent<GridPlacer>();
+            managers.AddComponent<LocalNotificationManager>();
             BuildTutorialObjects(uiCamera.gameObject, managers);
 
             var uiUser = managers.AddComponent<UiUser>();

@@ -7,4 +7,8 @@ public class ClientWorldObject {
     public int Id;
     public GameObjectId ObjectId;
     public long AvailableFrom;
+
+    public string GetLocalizedName() {
+        return LanguageManager.getText(ObjectId.ToString());
+    }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Assets.MarkUX.ViewModels.Models;
-using Rivality.Shared.Models.Dto;
 using UnityEngine;
 using UTNotifications;
 
@@ -104,13 +103,17 @@ public class LocalNotificationManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// Walks the occupying troop movements but schedules nothing for them.
+    /// One reminder per occupying troop movement, firing when its collecting ends.
     /// </summary>
     private static void SetResourceTileCollectNotifications() {
         var troopMovements = Troops.GetOccupyingMovements();
         for (int i = 0; i < troopMovements.Count; i++) {
             TroopMovement troopMovement = troopMovements[i];
-
+            if (troopMovement.CollectingUntil > Server.TimeStamp) {
+                Manager.Instance.ScheduleNotification((int) (troopMovement.CollectingUntil - Server.TimeStamp), LanguageManager.getText(TextId.MestExploreTaskNotificationTitle),
+                    LanguageManager.getText(TextId.MestExploreTaskNotificationBody), UnityEngine.Random.Range(100000, 200000),
+                    new Dictionary<string, string>() { { "notification_group_summary", string.Empty } }, "default_notification_profile");
+            }
         }
     }
 }

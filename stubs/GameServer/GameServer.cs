@@ -109,6 +109,8 @@ namespace GameServer
                     return new JObject { { "ServerTime", Now } };
                 case "troops/movements":
                     return user["TroopMovements"] ?? new JArray();
+                case "explorations":
+                    return user["ExplorationTasks"] ?? new JArray();
                 case "achievements/statuses":
                     return user["AchievementStatuses"] ?? new JArray();
                 case "achievements/collect":

@@ -77,6 +77,7 @@ namespace WelveRix.Network
                 UserObject.MyUser = user.ToObject<UserObject>();
                 Init.Instance.addLoading(0.2f);
             });
+            ExplorationManager.Instance.ReloadTasks();
             Send(RequestMethod.Get, "/server/time", null, time =>
             {
                 Server.TimeStamp = (long) time["ServerTime"];
