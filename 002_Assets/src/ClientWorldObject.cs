@@ -4,7 +4,6 @@ using Rivality.Shared.Enums;
 /// A building or unit; AvailableFrom is the server time it is done.
 /// </summary>
 public class ClientWorldObject {
-    public int Id;
     public GameObjectId ObjectId;
     public long AvailableFrom;
 

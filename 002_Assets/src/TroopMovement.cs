@@ -2,8 +2,6 @@
 /// A troop on its way to or occupying a base; an occupying troop collects until CollectingUntil.
 /// </summary>
 public class TroopMovement {
-    public int Id;
-    public int TargetBaseId;
     public bool IsOccupying;
     public long CollectingUntil;
 }

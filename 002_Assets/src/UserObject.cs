@@ -7,7 +7,6 @@ using Rivality.Shared;
 public class UserObject {
     public static UserObject MyUser;
 
-    public string UserName;
     public int Xp;
     public List<ClientPlayerBase> Bases = new List<ClientPlayerBase>();
 

@@ -10,15 +10,7 @@ namespace BestHTTP
 {
     public enum HTTPMethods
     {
-        Get,
         Post
-    }
-
-    public enum HTTPRequestStates
-    {
-        Initial,
-        Finished,
-        Error
     }
 
     public delegate void OnRequestFinishedDelegate(HTTPRequest originalRequest, HTTPResponse response);
@@ -44,7 +36,6 @@ namespace BestHTTP
         public readonly Uri Uri;
         public readonly HTTPMethods MethodType;
         public byte[] RawData;
-        public HTTPRequestStates State = HTTPRequestStates.Initial;
         public Exception Exception;
 
         private readonly OnRequestFinishedDelegate _callback;
@@ -65,18 +56,16 @@ namespace BestHTTP
                 {
                     using (var client = new HttpClient(new SocketsHttpHandler { ConnectTimeout = HTTPManager.ConnectTimeout }))
                     {
-                        var message = new HttpRequestMessage(MethodType == HTTPMethods.Post ? HttpMethod.Post : HttpMethod.Get, Uri);
+                        var message = new HttpRequestMessage(HttpMethod.Post, Uri);
                         if (RawData != null)
                             message.Content = new StringContent(Encoding.UTF8.GetString(RawData), Encoding.UTF8, "application/json");
                         var answer = await client.SendAsync(message);
                         response = new HTTPResponse { StatusCode = (int) answer.StatusCode, DataAsText = await answer.Content.ReadAsStringAsync() };
-                        State = HTTPRequestStates.Finished;
                     }
                 }
                 catch (Exception e)
                 {
                     Exception = e;
-                    State = HTTPRequestStates.Error;
                 }
                 EngineHost.RunOnMainThread(() => _callback(this, response));
             });

@@ -42,11 +42,6 @@ namespace UnityEngine
             return _integers.TryGetValue(name, out value) ? value : 0;
         }
 
-        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
-        {
-            return _current;
-        }
-
         public void Play(string stateName)
         {
             Tell(_current, false);

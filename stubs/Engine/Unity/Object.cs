@@ -55,13 +55,9 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original) where T : Object
         {
-            if (original is GameObject go)
-            {
-                var copy = go.CloneTree(null);
-                copy.AwakeTree();
-                return copy as T;
-            }
-            return (T) original.MemberwiseClone();
+            var copy = ((GameObject) (Object) original).CloneTree(null);
+            copy.AwakeTree();
+            return copy as T;
         }
 
         internal virtual void DestroyNow()

@@ -3,6 +3,5 @@ namespace Assets.Script.Game.Entities
     public class ClientBase
     {
         public int Id;
-        public string Name;
     }
 }
