@@ -20,11 +20,6 @@ namespace UnityEngine
             EngineHost.Invokes.Add(new EngineHost.Invocation(this, methodName, Time.time + time, repeatRate));
         }
 
-        public void CancelInvoke()
-        {
-            EngineHost.Invokes.RemoveAll(i => i.Target == this);
-        }
-
         public void CancelInvoke(string methodName)
         {
             EngineHost.Invokes.RemoveAll(i => i.Target == this && i.Method == methodName);
