@@ -111,6 +111,32 @@ public class StandaloneScriptTests
     }
 
     [Fact]
+    public void RandomTorqueStartsOnceEachTimeTheRockIsEnabled()
+    {
+        Time.time = 0;
+        var parent = new GameObject("Parent");
+        var rock = new GameObject("Rock");
+        rock.SetActive(false);
+        rock.transform.SetParent(parent.transform);
+        var body = rock.AddComponent<Rigidbody>();
+        var torque = rock.AddComponent<AddRandomTorque>();
+        torque.ForceXMin = torque.ForceXMax = 1;
+        torque.RepeatRate = 1;
+        rock.SetActive(true);
+
+        Scene.Frames(1, 0.5f);
+        rock.AddComponent<BoxCollider>();
+        rock.SetActive(true);
+        Scene.Frames(6, 0.5f);
+        Assert.Equal(4f, body.angularVelocity.x);
+
+        rock.SetActive(false);
+        rock.SetActive(true);
+        Scene.Frames(1, 0.25f);
+        Assert.Equal(5f, body.angularVelocity.x);
+    }
+
+    [Fact]
     public void AtlasDictionaryKeepsTheFirstInstance()
     {
         var first = new GameObject("Atlases").AddComponent<AtlasDictionary>();

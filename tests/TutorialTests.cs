@@ -1,6 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using Assets.Tutorial.Scripts;
 using GameAnalyticsSDK;
 using UnityEngine;
@@ -175,7 +177,7 @@ public class TutorialTests
     }
 
     [Fact]
-    public void TheCharacterPicksANewIdleAndPlaysItsVoice()
+    public async Task TheCharacterPicksANewIdleAndPlaysItsVoice()
     {
         using (var game = new Game())
         {
@@ -184,6 +186,13 @@ public class TutorialTests
             animator.Play("Action_AngryTalk");
             animator.Play("Idle");
             Assert.NotEqual(0, animator.GetInteger("Idle"));
+            ConversationManager.Instance.IdleAnimationCount = 1;
+            for (int i = 0; i < 2; i++)
+            {
+                animator.Play("Action_AngryTalk");
+                await Task.Run(() => animator.Play("Idle")).WaitAsync(TimeSpan.FromSeconds(5));
+                Assert.Equal(0, animator.GetInteger("Idle"));
+            }
 
             var voice = ((Dictionary<AudioChannel, AudioSource>) typeof(AudioHandler)
                 .GetField("_channels", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(AudioHandler.Instance))[AudioChannel.Voice];

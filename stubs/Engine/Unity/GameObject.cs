@@ -42,6 +42,8 @@ namespace UnityEngine
             _activeSelf = value;
             if (value)
                 AwakeTree();
+            else
+                ClearEnabled();
         }
 
         public T GetComponent<T>() where T : class
@@ -89,6 +91,17 @@ namespace UnityEngine
                 behaviour.Wake();
             foreach (var child in transform.children.ToList())
                 child.gameObject.AwakeTree();
+        }
+
+        /// <summary>
+        /// Lets the behaviours below this object get OnEnable again once it is active again.
+        /// </summary>
+        private void ClearEnabled()
+        {
+            foreach (var behaviour in components.OfType<MonoBehaviour>())
+                behaviour.enableSent = false;
+            foreach (var child in transform.children)
+                child.gameObject.ClearEnabled();
         }
 
         internal GameObject CloneTree(Transform parent)

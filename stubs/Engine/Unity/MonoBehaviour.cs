@@ -9,6 +9,7 @@ namespace UnityEngine
     {
         internal bool awoken;
         internal bool started;
+        internal bool enableSent;
 
         public void Invoke(string methodName, float time)
         {
@@ -58,14 +59,18 @@ namespace UnityEngine
                 awoken = true;
                 SendMessage("Awake");
             }
-            if (enabled && !destroyed)
+            if (enabled && !destroyed && !enableSent)
+            {
+                enableSent = true;
                 SendMessage("OnEnable");
+            }
         }
 
         internal void ResetLifecycle()
         {
             awoken = false;
             started = false;
+            enableSent = false;
         }
     }
 

@@ -56,7 +56,8 @@ namespace Assets.Tutorial.Scripts
         }
 
         /// <summary>
-        /// Sets the animator's Idle parameter to an idle animation other than the current one.
+        /// Sets the animator's Idle parameter to an idle animation other than the current one, or to
+        /// the only one there is.
         /// </summary>
         public void RandomizeIdleAnimation()
         {
@@ -65,7 +66,7 @@ namespace Assets.Tutorial.Scripts
             do
             {
                 idle = Random.Range(0, IdleAnimationCount);
-            } while (idle == animator.GetInteger("Idle"));
+            } while (IdleAnimationCount > 1 && idle == animator.GetInteger("Idle"));
             animator.SetInteger("Idle", idle);
         }
     }
