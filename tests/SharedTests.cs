@@ -57,6 +57,8 @@ public class SharedTests
         Assert.True(Span.IsWithin(125, span));
         Assert.False(Span.IsWithin(126, span));
         Assert.InRange(new Span(2, 4).RandomPointWithin, 2, 4);
+        var wide = new Span(0, 1000000);
+        Assert.True(Enumerable.Range(0, 20).Select(_ => wide.RandomPointWithin).Distinct().Count() > 15);
     }
 
     [Fact]

@@ -4,6 +4,8 @@ namespace Rivality.Shared.Models.Util
 {
     public class Span
     {
+        private static readonly Random Rnd = new Random();
+
         public float From;
         public float To;
 
@@ -11,10 +13,9 @@ namespace Rivality.Shared.Models.Util
         {
             get
             {
-                // Seeded by the current millisecond, so calls in the same millisecond return the
-                // same value. Both bounds are truncated to int, and To is inclusive.
-                var rnd = new Random(DateTime.UtcNow.Millisecond);
-                return rnd.Next((int)From, (int)To + 1);
+                // One generator for all spans. Both bounds are truncated to int, and To is inclusive.
+                lock (Rnd)
+                    return Rnd.Next((int)From, (int)To + 1);
             }
         }
 
