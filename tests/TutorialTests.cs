@@ -44,8 +44,11 @@ public class TutorialTests
     {
         using (var game = StartTutorial())
         {
+            var trainClicks = 0;
+            GameObject.Find("/UI Root/Camera/BaseView/ButtonObject/buttons/buildingTrain").GetComponent<UIButton>().onClick.Add(new EventDelegate(() => trainClicks++));
             ClickMirrored(0);
             WaitForStep("1_4");
+            Assert.Equal(1, trainClicks);
             Assert.True(Units.Instance.gameObject.activeSelf);
             ClickMirrored(0);
             WaitForStep("1_5");
@@ -206,6 +209,14 @@ public class TutorialTests
             Assert.Equal("TrainUnit_0", voice.clip.name);
             Assert.Equal(0.3f, voice.volume);
             animator.Play("Silent");
+            Assert.Equal(0.8f, voice.volume);
+            // A transition enters the next state before it leaves the last.
+            var next = new PlayAudioOnEnter { BehaviourAudio = new AudioClip { name = "TrainUnit_1" }, ClipVolume = 0.5f };
+            withClip.OnStateEnter(animator, new AnimatorStateInfo(), 0);
+            next.OnStateEnter(animator, new AnimatorStateInfo(), 0);
+            withClip.OnStateExit(animator, new AnimatorStateInfo(), 0);
+            Assert.Equal(0.5f, voice.volume);
+            next.OnStateExit(animator, new AnimatorStateInfo(), 0);
             Assert.Equal(0.8f, voice.volume);
             voice.Stop();
             animator.Play("Idle");

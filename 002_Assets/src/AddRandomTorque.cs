@@ -20,6 +20,8 @@ public class AddRandomTorque : MonoBehaviour {
     }
 
     private void OnEnable() {
+        // A repeat left from an earlier enable would otherwise run beside the new one.
+        CancelInvoke("ApplyTorque");
         InvokeRepeating("ApplyTorque", 0, RepeatRate);
     }
 

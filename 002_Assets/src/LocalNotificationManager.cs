@@ -72,8 +72,7 @@ public class LocalNotificationManager : MonoBehaviour {
             ExplorationTaskPresentation task = ExplorationManager.Instance.ExploreTasks[i];
 
             if (task.IsExploring) {
-                // Unlike buildings, there is no check that AvailableFrom is still ahead of server
-                // time.
+                // IsExploring already holds AvailableFrom ahead of server time.
                 long time = task.AvailableFrom - Server.TimeStamp;
                 string title = LanguageManager.getText(TextId.MestExploreTaskNotificationTitle);
                 string message = String.Format(LanguageManager.getText(TextId.MestExploreTaskNotificationBody));

@@ -9,7 +9,10 @@ public class PlayAudioOnEnter : StateMachineBehaviour {
     [Range(0f, 1f)]
     public float ClipVolume = 0.7f;
     
-    private float _savedVolume;
+    // Shared by every state with this behaviour, as they all set the one voice channel; a
+    // transition enters the next state before it leaves the last.
+    private static float _savedVolume;
+    private static int _statesEntered;
 
     public override void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) {
         if (BehaviourAudio == null)
@@ -17,18 +20,21 @@ public class PlayAudioOnEnter : StateMachineBehaviour {
 
         AudioHandler.Instance.VoiceManager.PlayVoice(BehaviourAudio.name);
 
-        // The previous channel volume is kept so OnStateExit can put it back.
-        _savedVolume = AudioHandler.Instance.GetAudioChannelVolume(AudioChannel.Voice);
+        // The volume from before the first entered state is kept for the last exit to put back.
+        if (_statesEntered++ == 0)
+            _savedVolume = AudioHandler.Instance.GetAudioChannelVolume(AudioChannel.Voice);
         AudioHandler.Instance.SetAudioChannelVolume(AudioChannel.Voice, ClipVolume);
     }
 
     /// <summary>
-    /// Restores only if a clip was set, matching the early return in OnStateEnter.
+    /// Restores only if a clip was set, matching the early return in OnStateEnter, and once the
+    /// last entered state is left.
     /// </summary>
     public override void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) {
         if (BehaviourAudio == null)
             return;
 
-        AudioHandler.Instance.SetAudioChannelVolume(AudioChannel.Voice, _savedVolume);
+        if (--_statesEntered == 0)
+            AudioHandler.Instance.SetAudioChannelVolume(AudioChannel.Voice, _savedVolume);
     }
 }
