@@ -4,7 +4,7 @@ using UnityEngine;
 /// Serializable concrete type so Unity can show and save the string to atlas map.
 /// </summary>
 [System.Serializable]
-public class AtlasSerializableDictionary : SerializableDictionari<string, UIAtlas> {
+public class AtlasSerializableDictionary : SerializableDictionary<string, UIAtlas> {
 }
 
 public class AtlasDictionary : MonoBehaviour {

@@ -4,5 +4,5 @@ using System.Collections.Generic;
 /// A dictionary that concrete subclasses make serializable for the inspector.
 /// </summary>
 [System.Serializable]
-public class SerializableDictionari<TKey, TValue> : Dictionary<TKey, TValue> {
+public class SerializableDictionary<TKey, TValue> : Dictionary<TKey, TValue> {
 }
