@@ -62,9 +62,9 @@ namespace  Assets.Tutorial.Scripts
         {
             // Both mirrored buttons are built 0.5 seconds in, when the unit view objects found
             // below exist.
-            TutorialManager.Instance.PerformSequenceAction(Delay1, 0.5f);
+            TutorialManager.Instance.PerformSequenceAction(MirrorSoldierAndCloseButtons, 0.5f);
         }
-        private void Delay1()
+        private void MirrorSoldierAndCloseButtons()
         {
             var nguiButtonSoldier = Init.Instance.UiObjectsRoot.FindChild("Unit/bottomSection/Soldier").gameObject;
             var nguiButtonClose = Init.Instance.UiObjectsRoot.FindChild("Unit/close").gameObject;

@@ -66,10 +66,10 @@ namespace  Assets.Tutorial.Scripts
             // The buttons are mirrored at 0.5 seconds, and input is unblocked a second later at
             // 1.5 seconds, so a click can't reach the popup before its mirrored buttons are in
             // place.
-            TutorialManager.Instance.PerformSequenceAction(Delay1, 0.5f);
-            TutorialManager.Instance.PerformSequenceAction(Delay2, 1.5f);
+            TutorialManager.Instance.PerformSequenceAction(MirrorTrainAndCancelButtons, 0.5f);
+            TutorialManager.Instance.PerformSequenceAction(UnblockInputs, 1.5f);
         }
-        private void Delay1()
+        private void MirrorTrainAndCancelButtons()
         {
             var nguiButtonTrain = Init.Instance.UiObjectsRoot.FindChild("Unit/selectorPopup/buildButton").gameObject;
             var nguiButtonCancel = Init.Instance.UiObjectsRoot.FindChild("Unit/selectorPopup/cancelButton").gameObject;
@@ -86,15 +86,15 @@ namespace  Assets.Tutorial.Scripts
             {
                 SourceCamera = ActionSourceCamera.NguiCamera,
                 TargetRendererObject = nguiButtonCancel,
-                AppendedActions = new List<UnityEngine.Events.UnityAction> { (MirroredButton2Click) }
+                AppendedActions = new List<UnityEngine.Events.UnityAction> { ReturnToSoldierStep }
             };
             MirroredButtonsManager.CreateMirroredButton(settings);
         }
-        private void Delay2()
+        private void UnblockInputs()
         {
             UIManager.UnblockInputs();
         }
-        private void MirroredButton2Click()
+        private void ReturnToSoldierStep()
         {
             TutorialManager.Instance.PlaySequence(TutorialManager.Instance.GetIndexOfSequence(new TrainUnitSequence1_4()));
         }

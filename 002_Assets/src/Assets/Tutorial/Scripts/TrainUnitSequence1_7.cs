@@ -53,9 +53,9 @@ namespace  Assets.Tutorial.Scripts
         {
             // Waits 0.5 seconds before closing, presumably to let the training from the last step
             // take effect first.
-            TutorialManager.Instance.PerformSequenceAction(Delay1, 0.5f);
+            TutorialManager.Instance.PerformSequenceAction(CloseUnitView, 0.5f);
         }
-        private void Delay1()
+        private void CloseUnitView()
         {
             // Clicks the unit view's close button in code; its path must match the one step 1_4
             // mirrors.

@@ -47,9 +47,9 @@ namespace  Assets.Tutorial.Scripts
             TutorialManager.Instance.InExtendedTutorial = false;
 
             // Input stays blocked another 0.5 seconds after the tutorial ends, then is released.
-            TutorialManager.Instance.PerformSequenceAction(Delay1, 0.5f);
+            TutorialManager.Instance.PerformSequenceAction(UnblockInputs, 0.5f);
         }
-        private void Delay1()
+        private void UnblockInputs()
         {
             UIManager.UnblockInputs();
         }
