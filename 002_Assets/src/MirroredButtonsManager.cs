@@ -27,8 +27,6 @@ public class MirroredButtonsManager : MonoBehaviour
         SetButtonSize(settings.TargetRendererObject, settings.SourceCamera, button.gameObject);
         SetButtonPosition(settings.TargetRendererObject, settings.SourceCamera, button.gameObject);
 
-        button.Settings = settings;
-
         return button;
     }
     public static void RemoveMirroredButton(GameObject sourceButton)
@@ -51,9 +49,9 @@ public class MirroredButtonsManager : MonoBehaviour
     {
         // The count is read once; Destroy is deferred until the end of the frame, so the list
         // entries stay valid throughout the loop.
-        for (int i = MirroredButtons.Count, j = 0; j < i; j++)
+        for (int count = MirroredButtons.Count, i = 0; i < count; i++)
         {
-            var mirroredButton = MirroredButtons[j];
+            var mirroredButton = MirroredButtons[i];
 
             Destroy(mirroredButton.gameObject);
         }
@@ -64,19 +62,19 @@ public class MirroredButtonsManager : MonoBehaviour
 
     private static void SetButtonSize(GameObject buttonObject, ActionSourceCamera sourceCamera, GameObject mirroredButton)
     {
-        var tempSprite = new Vector2();
+        var buttonSize = new Vector2();
 
         switch (sourceCamera)
         {
             case ActionSourceCamera.UiCanvas:
                 var rect = buttonObject.GetComponent<RectTransform>();
-                tempSprite = rect.sizeDelta;
+                buttonSize = rect.sizeDelta;
                 break;
 
             // NGUI size comes from the BoxCollider, so a target without one throws here.
             case ActionSourceCamera.NguiCamera:
                 var collider = buttonObject.GetComponent<BoxCollider>();
-                tempSprite = collider.size;
+                buttonSize = collider.size;
                 break;
 
             case ActionSourceCamera.WorldCamera:
@@ -88,7 +86,7 @@ public class MirroredButtonsManager : MonoBehaviour
                     var max = Camera.main.WorldToScreenPoint(bound.max);
                     // Screen-space width and height are doubled; for example, bounds 40 by 20
                     // pixels across give a button 80 by 40.
-                    tempSprite = new Vector2(max.x - min.x, max.y - min.y) * 2f;
+                    buttonSize = new Vector2(max.x - min.x, max.y - min.y) * 2f;
 
                     Debugger.Info("#UtilityBlockers# TK2D Sprite");
                 }
@@ -97,14 +95,14 @@ public class MirroredButtonsManager : MonoBehaviour
                     rendererBounds = buttonObject.GetComponent<Renderer>().bounds.size;
                     // A plain renderer uses its world x and z sizes, as for objects lying flat on
                     // the ground.
-                    tempSprite = new Vector2(rendererBounds.x, rendererBounds.z);
+                    buttonSize = new Vector2(rendererBounds.x, rendererBounds.z);
 
                     Debugger.Info("#UtilityBlockers# Renderer");
                 }
                 else if (buttonObject.GetComponent<RectTransform>() != null)
                 {
                     rendererBounds = buttonObject.GetComponent<RectTransform>().sizeDelta;
-                    tempSprite = new Vector2(rendererBounds.x, rendererBounds.y);
+                    buttonSize = new Vector2(rendererBounds.x, rendererBounds.y);
 
                     Debugger.Info("#UtilityBlockers# RectTransform");
                 }
@@ -114,8 +112,8 @@ public class MirroredButtonsManager : MonoBehaviour
                 break;
         }
 
-        Debugger.Info("#UtilityBlockers# Final Sprite Size: " + tempSprite);
-        mirroredButton.GetComponent<RectTransform>().sizeDelta = new Vector2(tempSprite.x, tempSprite.y);
+        Debugger.Info("#UtilityBlockers# Final Sprite Size: " + buttonSize);
+        mirroredButton.GetComponent<RectTransform>().sizeDelta = buttonSize;
     }
     private static void SetButtonPosition(GameObject buttonObject, ActionSourceCamera sourceCamera, GameObject mirroredButton)
     {

@@ -151,9 +151,9 @@ namespace  Assets.Tutorial.Scripts
         /// </summary>
         public static void ClearArrows()
         {
-            for (int i = ArrowList.Count, j = 0; j < i; j++)
+            for (int count = ArrowList.Count, i = 0; i < count; i++)
             {
-                TutorialArrow arrow = ArrowList[j];
+                TutorialArrow arrow = ArrowList[i];
 
                 arrow.Remove();
             }
