@@ -34,14 +34,12 @@ namespace Assets.Script.Crypto
 
         public string DecryptMessage(string message)
         {
-            var clientText = RsaHelper.ClientDecrypt(message, RsaHelper.ClientRsa);
-            return clientText;
+            return RsaHelper.ClientDecrypt(message, RsaHelper.ClientRsa);
         }
 
         public byte[] SignMessage(string message)
         {
-            var clientSign = RsaHelper.MakeSignData(message, RsaHelper.ClientRsa);
-            return clientSign;
+            return RsaHelper.MakeSignData(message, RsaHelper.ClientRsa);
         }
     }
 }

@@ -19,8 +19,7 @@ namespace Assets.Tutorial.Scripts
             // The offset's z becomes the depth from the effects camera when the point is turned
             // into a world position.
             var pos3D = new Vector3(x, y, offset.z);
-            var worldPos = UiEffectsCamera.Instance.GetEffectsCamera().ScreenToWorldPoint(pos3D);
-            transform.position = worldPos;
+            transform.position = UiEffectsCamera.Instance.GetEffectsCamera().ScreenToWorldPoint(pos3D);
         }
     }
 }

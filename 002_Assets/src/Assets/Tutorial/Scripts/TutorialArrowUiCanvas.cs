@@ -14,8 +14,7 @@ namespace Assets.Tutorial.Scripts
             // Uses the target's local position, so the offset is in its parent's space; a null
             // camera maps world to screen directly.
             var pos2D = RectTransformUtility.WorldToScreenPoint(null, _target.localPosition + _offset);
-            var pos3D = new Vector3(pos2D.x, pos2D.y, offset.z);
-            transform.localPosition = pos3D;
+            transform.localPosition = new Vector3(pos2D.x, pos2D.y, offset.z);
         }
     }
 }
