@@ -77,14 +77,14 @@ public class Init : MonoBehaviour {
         _loadingBar = _loading.FindChild("Meter/Bar").GetComponent<UISprite>();
         _loadingTween = _loading.GetComponent<UITweener>();
 
-        GameObject temp = GameObject.Find("/UISplash");
-        if (temp != null)
-            GameObject.Destroy(temp);
+        GameObject splash = GameObject.Find("/UISplash");
+        if (splash != null)
+            GameObject.Destroy(splash);
 
         // Delete splash
-        temp = GameObject.Find("/Splash");
-        if (temp != null)
-            GameObject.Destroy(temp);
+        splash = GameObject.Find("/Splash");
+        if (splash != null)
+            GameObject.Destroy(splash);
 
         // Creating sprite libraries explicit, because adding it into the atlas broke the RenderMesh system
         AnimationLibrary = Resources.Load<tk2dSpriteAnimation>("SpriteAnimation");
@@ -113,7 +113,6 @@ public class Init : MonoBehaviour {
         ServiceLocator<ISharedLogger>.Service = new MockedSharedLogger();
         ServiceLocator<IModifierHandler>.Service = new ModifierHandler();
         ServiceLocator<IGameBalanceHandler>.Service = new GameBalanceHandler();
-        ServiceLocator<IModifierHandler>.Service = new ModifierHandler();
     }
 
     public void FadeLoadScreen() {
@@ -220,7 +219,7 @@ public class Init : MonoBehaviour {
     /// about a second. A full bar starts the game.
     /// </summary>
     private IEnumerator SmoothFillLoading(float to) {
-        float tempTo = to;
+        float rate = to;
         to = _loadingBar.fillAmount + to;
 
         if (to >= 1f)
@@ -231,7 +230,7 @@ public class Init : MonoBehaviour {
             if (_loading == null)
                 yield break;
 
-            _loadingBar.fillAmount = Mathf.MoveTowards(_loadingBar.fillAmount, to, tempTo * Time.deltaTime);
+            _loadingBar.fillAmount = Mathf.MoveTowards(_loadingBar.fillAmount, to, rate * Time.deltaTime);
             yield return new WaitForEndOfFrame();
         }
 
