@@ -4,7 +4,7 @@ using UnityEngine;
 /// Screen asking the player to update; shows the installed version and links to the store.
 /// </summary>
 public class UpdateGame : MonoBehaviour {
-    private string _storeLink = "market://play.google.com/store/apps/details?id=com.elvinix.rivalityzombieattack";
+    private string _storeLink = "market://play.google.com/store/apps/details?id=" + Rivality.Shared.GameSettings.ClientPackageName;
 
     private void Awake() {
         // Relies on this exact hierarchy path; a missing object throws here.
